@@ -286,6 +286,27 @@ public class PTEID_Card : PTEID_Object, PTEID_SigningDevice {
     if (pteidlib_dotNetPINVOKE.SWIGPendingException.Pending) throw pteidlib_dotNetPINVOKE.SWIGPendingException.Retrieve();
   }
 
+  /// <summary>
+  /// pinRef is PTEID_Pin.AUTH_PIN, SIGN_PIN or ADDR_PIN. The PIN stays owned by the card.
+  /// </summary>
+  public virtual PTEID_Pin getPin(uint pinRef) {
+    PTEID_Pin ret = new PTEID_Pin(pteidlib_dotNetPINVOKE.PTEID_Card_getPin(swigCPtr, pinRef), false);
+    if (pteidlib_dotNetPINVOKE.SWIGPendingException.Pending) throw pteidlib_dotNetPINVOKE.SWIGPendingException.Retrieve();
+    return ret;
+  }
+
+  public virtual PTEID_Photo getPhoto() {
+    PTEID_Photo ret = new PTEID_Photo(pteidlib_dotNetPINVOKE.PTEID_Card_getPhoto(swigCPtr), false);
+    if (pteidlib_dotNetPINVOKE.SWIGPendingException.Pending) throw pteidlib_dotNetPINVOKE.SWIGPendingException.Retrieve();
+    return ret;
+  }
+
+  public virtual ICAO_Card getICAOCard() {
+    ICAO_Card ret = new ICAO_Card(pteidlib_dotNetPINVOKE.PTEID_Card_getICAOCard(swigCPtr), false);
+    if (pteidlib_dotNetPINVOKE.SWIGPendingException.Pending) throw pteidlib_dotNetPINVOKE.SWIGPendingException.Retrieve();
+    return ret;
+  }
+
 }
 
 }

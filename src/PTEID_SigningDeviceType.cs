@@ -1,0 +1,8 @@
+namespace pt.galvetor.eid {
+
+public enum PTEID_SigningDeviceType {
+  CC,
+  CMD
+}
+
+}
