@@ -437,8 +437,7 @@ struct PTEID_PDFSignature {
 
 static const std::string MARK = "%StandInSignature|page=";
 
-static int pageCount(const std::string &path) {
-  std::string s = str(readAll(path));
+static int pageCount(const std::string &s) {
   int n = 0;
   for (size_t p = 0; (p = s.find("/Type", p)) != std::string::npos; p += 5) {
     size_t q = s.find_first_not_of(" \r\n\t", p + 5);
@@ -458,9 +457,11 @@ static int signPdf(PTEID_SigningDevice *dev, PTEID_PDFSignature *sig, int page, 
   std::vector<std::pair<std::string, bool>> files(sig->batch);
   if (!sig->file.empty()) files.insert(files.begin(), {sig->file, false});
   if (files.empty()) throw (int)ERR_PARAM;
+  std::vector<std::string> pdfs;
   std::vector<int> pages;
   for (auto &f : files) {
-    int count = pageCount(f.first);
+    pdfs.push_back(str(readAll(f.first)));
+    int count = pageCount(pdfs.back());
     pages.push_back(f.second ? count : page);
     if (pages.back() < 1 || pages.back() > count) throw (int)ERR_PAGE;
   }
@@ -474,10 +475,9 @@ static int signPdf(PTEID_SigningDevice *dev, PTEID_PDFSignature *sig, int page, 
     r << MARK << pages[i] << "|" << placement << "|location=" << (location ? location : "") << "|reason=" << (reason ? reason : "")
       << "|level=" << levelName(sig->level) << "|timestamp=" << sig->timestamp << "|small=" << sig->small << "|image=" << sig->imageLength
       << "|seal=" << sig->sealWidth << "x" << sig->sealHeight << "|signer=" << HOLDER << "|id=" << CIVIL_ID;
-    Bytes pdf = readAll(files[i].first);
     std::string record = r.str();
-    record += "|signature=" + hex(dev->sign(sha256(pdf + bytes(record)), MODE_SHA256, true)) + "\n";
-    writeAll(target, str(pdf) + "\n" + record);
+    record += "|signature=" + hex(dev->sign(sha256(bytes(pdfs[i] + record)), MODE_SHA256, true)) + "\n";
+    writeAll(target, pdfs[i] + "\n" + record);
   }
   sig->signerName = HOLDER;
   sig->signerId = CIVIL_ID;
@@ -605,8 +605,8 @@ void PTEID_PDFSignature_addToBatchSigning__SWIG_1(PTEID_PDFSignature *s, const c
   guard([&] { s->batch.push_back({existing(path), lastPage != 0}); });
 }
 void PTEID_PDFSignature_addToBatchSigning__SWIG_0(PTEID_PDFSignature *s, const char *path) { PTEID_PDFSignature_addToBatchSigning__SWIG_1(s, path, 0); }
-int PTEID_PDFSignature_getPageCount(PTEID_PDFSignature *s) { return guard([&] { return pageCount(s->file); }); }
-int PTEID_PDFSignature_getOtherPageCount(PTEID_PDFSignature *, const char *path) { return guard([&] { return pageCount(existing(path)); }); }
+int PTEID_PDFSignature_getPageCount(PTEID_PDFSignature *s) { return guard([&] { return pageCount(str(readAll(s->file))); }); }
+int PTEID_PDFSignature_getOtherPageCount(PTEID_PDFSignature *, const char *path) { return guard([&] { if (!path) throw (int)ERR_PARAM; return pageCount(str(readAll(path))); }); }
 void PTEID_PDFSignature_enableTimestamp(PTEID_PDFSignature *s) { s->timestamp = true; }
 void PTEID_PDFSignature_setSignatureLevel(PTEID_PDFSignature *s, int level) { guard([&] { levelName(level); s->level = level; }); }
 void PTEID_PDFSignature_enableSmallSignatureFormat(PTEID_PDFSignature *s) { s->small = true; }
