@@ -332,7 +332,6 @@ struct PTEID_Card : PTEID_Object, PTEID_SigningDevice {
   std::vector<PTEID_Pin> pins;
   PTEID_Photo photo;
   ICAO_Card icao;
-  int paceType = -1;
 
   PTEID_Card() : PTEID_SigningDevice(0, "Stand-in Citizen CA", true), icao(photo) {
     pins = {PTEID_Pin(0, 0x81, 1, "Authentication PIN", "1111"), PTEID_Pin(1, 0x82, 2, "Signature PIN", "123456"), PTEID_Pin(2, 0x83, 3, "Address PIN", "0000")};
@@ -448,7 +447,7 @@ static int pageCount(const std::string &s) {
 
 static std::string existing(const char *path) {
   if (!path) throw (int)ERR_PARAM;
-  readAll(path);
+  if (!std::ifstream(path)) throw (int)ERR_NOT_FOUND;
   return path;
 }
 
@@ -588,8 +587,8 @@ unsigned PTEID_Card_writeFile__SWIG_0(PTEID_Card *c, const char *id, PTEID_ByteA
   return guard([&] { return c->write(id, data, offset); });
 }
 unsigned PTEID_Card_writeFile__SWIG_1(PTEID_Card *c, const char *id, PTEID_ByteArray *data) { return PTEID_Card_writeFile__SWIG_0(c, id, data, 0); }
-void PTEID_Card_initPaceAuthentication(PTEID_Card *c, const char *secret, unsigned length, int type) {
-  guard([&] { checkSecret(secret, length, type); c->paceType = type; });
+void PTEID_Card_initPaceAuthentication(PTEID_Card *, const char *secret, unsigned length, int type) {
+  guard([&] { checkSecret(secret, length, type); });
 }
 void *PTEID_Card_getPin(PTEID_Card *c, unsigned ref) { return guard([&] { return &c->pin(ref); }); }
 void *PTEID_Card_getPhoto(PTEID_Card *c) { return &c->photo; }
