@@ -214,7 +214,10 @@ struct PTEID_Pin : PTEID_Object {
     pukTries = ok ? 5 : (pukTries > 0 ? pukTries - 1 : 0);
     if (ok) {
       tries = 3;
-      if (f & UNBLOCK_FLAG_NEW_PIN) value = newPin ? newPin : "";
+      if (f & UNBLOCK_FLAG_NEW_PIN) {
+        if (!newPin || !*newPin) throw (int)ERR_PARAM;
+        value = newPin;
+      }
     }
     if (triesLeft) *triesLeft = pukTries;
     return ok;
@@ -393,11 +396,13 @@ struct PTEID_SigningDeviceFactory {
 };
 
 // ---- XAdES containers: a header line, one line a file, one line a signature ----
+static const std::string HEADER = "XAdES stand-in container";
+
 static Bytes addSignature(PTEID_SigningDevice *dev, const std::string &path, const std::string &files, int level, bool create) {
   const char *name = levelName(level);
   Bytes s = dev->sign(bytes(files + name), MODE_PKCS, true);
   std::string line = std::string("signature|") + name + "|" + HOLDER + "|" + hex(s) + "\n";
-  writeAll(path, create ? "XAdES stand-in container\n" + files + line : line, !create);
+  writeAll(path, create ? HEADER + "\n" + files + line : line, !create);
   return s;
 }
 
@@ -418,6 +423,7 @@ static void signASiC(PTEID_SigningDevice *dev, const char *path, int level) {
   if (!dev || !path) throw (int)ERR_PARAM;
   std::istringstream in(str(readAll(path)));
   std::string line, files;
+  if (!std::getline(in, line) || line != HEADER) throw (int)ERR_PARAM;
   while (std::getline(in, line))
     if (line.compare(0, 5, "file|") == 0) files += line + "\n";
   addSignature(dev, path, files, level, false);
@@ -652,7 +658,9 @@ char *PTEID_Pin_getLabelById(PTEID_Pin *, unsigned id) {
     throw (int)ERR_PARAM;
   });
 }
-unsigned PTEID_Pin_unlockPin(PTEID_Pin *p, const char *puk, const char *newPin, unsigned *triesLeft, unsigned flags) { return p->unlock(puk, newPin, triesLeft, flags); }
+unsigned PTEID_Pin_unlockPin(PTEID_Pin *p, const char *puk, const char *newPin, unsigned *triesLeft, unsigned flags) {
+  return guard([&] { return (unsigned)p->unlock(puk, newPin, triesLeft, flags); });
+}
 int PTEID_Pin_UNBLOCK_FLAG_NEW_PIN_get() { return UNBLOCK_FLAG_NEW_PIN; }
 int PTEID_Pin_UNBLOCK_FLAG_PUK_MERGE_get() { return UNBLOCK_FLAG_PUK_MERGE; }
 int PTEID_Pin_getTriesLeft(PTEID_Pin *p) { return p->tries; }

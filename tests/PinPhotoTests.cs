@@ -45,6 +45,8 @@ public class PinPhotoTests {
     Assert.False(pin.unlockPin("11111111", "", ref tries, 0));
     Assert.Equal(4u, tries);
     Assert.False(pin.verifyPin("0000", ref remaining));
+    Assert.Throws<PTEID_Exception>(() => pin.unlockPin("87654321", "", ref tries, (uint)PTEID_Pin.UNBLOCK_FLAG_NEW_PIN));
+    Assert.False(pin.verifyPin("", ref remaining, false));
     Assert.True(pin.unlockPin("87654321", "4321", ref tries, (uint)PTEID_Pin.UNBLOCK_FLAG_NEW_PIN));
     Assert.Equal(5u, tries);
     Assert.True(pin.verifyPin("4321", ref remaining));

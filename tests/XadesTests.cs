@@ -64,6 +64,8 @@ public class XadesTests {
     Assert.Equal(3, signatures.Length);
     Assert.Equal(signatures[0], signatures[1]);
     Assert.StartsWith("signature|T|", signatures[2]);
+    Assert.Throws<PTEID_Exception>(() => Card.SignASiC(Path.Combine(dir, "a.txt")));
+    Assert.Equal("alpha", File.ReadAllText(Path.Combine(dir, "a.txt")));
   }
 
   [Fact]
